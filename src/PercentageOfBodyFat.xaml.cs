@@ -18,8 +18,7 @@ namespace HealthTools
         double sexw = 34.89, sexm = 44.74;
 
         /// <summary>
-        /// msg is a field, so it keeps the previous calculation's text until a band below
-        /// overwrites it.
+        /// msg is a field; each rate falls in one band below, which sets it.
         /// </summary>
         string msg = "";
         double weight, waistline;
@@ -63,19 +62,19 @@ namespace HealthTools
                 {
                     msg = "必要脂肪，说白了就是，你太瘦了，记得多吃点哦~_~";
                 }
-                else if (res >= 14 && res <= 20)
+                else if (res > 13 && res <= 20)
                 {
                     msg = "瞧你这身材，是不是一副运动员的身材呢，若不是运动员，实在可惜咯！";
                 }
-                else if (res >= 21 && res <= 24)
+                else if (res > 20 && res <= 24)
                 {
                     msg = "哇~  \n恭喜，目前您的身体非常健康，继续保持！";
                 }
-                else if (res >= 25 && res <= 31)
+                else if (res > 24 && res <= 31)
                 {
                     msg = "您是不是经常吃零食，而且还不分点给我！";
                 }
-                else if (res >= 32 )
+                else if (res > 31 )
                 {
                     msg = "看来，您要吧所有吃的都分给我了，我很瘦的！";
                 }
@@ -94,19 +93,19 @@ namespace HealthTools
                 {
                     msg = "这位美女，爱美之心人皆有，可不能为了美而不吃饭哦";
                 }
-                else if (res >= 6 && res <= 13)
+                else if (res > 5 && res <= 13)
                 {
                     msg = "美女，您真美，身材挺好的啊！";
                 }
-                else if (res >= 14 && res <= 17)
+                else if (res > 13 && res <= 17)
                 {
                     msg = "健健康康才是最好的！";
                 }
-                else if (res >= 18 && res <= 25)
+                else if (res > 17 && res <= 25)
                 {
                     msg = "您好可爱哦~_~";
                 }
-                else if (res >= 26 )
+                else if (res > 25 )
                 {
                     msg = "会不会有人说您很可爱呢，其实他们有说谎的嫌疑哦~";
                 }

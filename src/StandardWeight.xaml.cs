@@ -35,6 +35,8 @@ namespace HealthTools
             }
             height = Convert.ToDouble(txtHeight.Text);
             weight = standsrd(height);
+            if (!(bool)rBtn_man.IsChecked && !(bool)rBtn_women.IsChecked)
+                return;
             // The normal range is ±10% of the standard weight and the outer bands are ±20%. For a
             // 170 cm man the standard is about 63 kg, the normal range about 56.7–69.3, and above
             // about 75.6 counts as too heavy.
@@ -50,8 +52,8 @@ namespace HealthTools
         /// <returns></returns>
         private double standsrd(double height)
         {
-            // rst is a field. With no sex chosen, this returns whatever the previous call left,
-            // which is 0 before any call, and the caller still displays it.
+            // rst is a field. With no sex chosen, this shows a message and returns whatever the
+            // previous call left, and the caller shows no figures.
             if ((bool)rBtn_man.IsChecked)
             {
                 rst = (height - 80) * 0.7;

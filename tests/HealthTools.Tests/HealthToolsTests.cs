@@ -137,15 +137,17 @@ namespace HealthTools.Tests
         [Theory]
         [InlineData("rBtn_man", "73", "5.06", "我想，您可能输入错误的数据了！")]
         [InlineData("rBtn_man", "80", "12.46", "必要脂肪")]
-        [InlineData("rBtn_man", "84", "16.69", "瞧你这身材")]
-        [InlineData("rBtn_man", "95", "28.31", "您是不是经常吃零食")]
-        [InlineData("rBtn_man", "100", "33.60", "看来，您要吧所有吃的都分给我了")]
+        [InlineData("rBtn_man", "81", "13.51", "瞧你这身材")]
+        [InlineData("rBtn_man", "88", "20.91", "哇~  \n恭喜")]
+        [InlineData("rBtn_man", "91.4", "24.51", "您是不是经常吃零食")]
+        [InlineData("rBtn_man", "98", "31.49", "看来，您要吧所有吃的都分给我了")]
         [InlineData("rBtn_women", "55", "1.48", "我想，您可能输入错误的数据了！")]
         [InlineData("rBtn_women", "57", "3.95", "这位美女，爱美之心人皆有")]
-        [InlineData("rBtn_women", "60", "7.65", "美女，您真美")]
-        [InlineData("rBtn_women", "67", "16.28", "健健康康才是最好的！")]
-        [InlineData("rBtn_women", "70", "19.98", "您好可爱哦")]
-        [InlineData("rBtn_women", "75", "26.15", "会不会有人说您很可爱呢")]
+        [InlineData("rBtn_women", "58", "5.18", "美女，您真美")]
+        [InlineData("rBtn_women", "65", "13.82", "健健康康才是最好的！")]
+        [InlineData("rBtn_women", "68", "17.52", "您好可爱哦")]
+        [InlineData("rBtn_women", "74.5", "25.53", "会不会有人说您很可爱呢")]
+        // The rates from 13.51 on lie between two whole-number band ends.
         public void BodyFatBandsForEachSex(string sex, string waist, string rate, string message)
         {
             string shown = BodyFat(sex, sex == "rBtn_man" ? "70" : "60", waist);
@@ -159,6 +161,13 @@ namespace HealthTools.Tests
             string shown = Calculate("StandarW", "rBtn_women", ("txtHeight", "170"));
             Assert.StartsWith("哈哈~_~ \n  您的标准体重就是:\n\t60kg\n合理范围：54—66kg\n如果你的体重大于72kg", shown);
             Assert.Contains("要是小于48kg", shown);
+        }
+
+        [Fact]
+        public void StandardWeightWithNoSexShowsMessageAndNoFigures()
+        {
+            Assert.Equal("", Calculate("StandarW", null, ("txtHeight", "170")));
+            Assert.Contains("MessageBox: 要选择性别啊！", output.ToString());
         }
 
         [Theory]
