@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Phone.Controls;
+using PhoneHost;
 using Xunit;
 
 namespace HealthTools.Tests
@@ -19,8 +20,7 @@ namespace HealthTools.Tests
         public HealthToolsTests()
         {
             Console.SetOut(output);
-            app = new App();
-            app.RootFrame.Navigate(new Uri("/Main.xaml", UriKind.Relative));
+            app = Phone.Start();
         }
 
         FrameworkElement Page
@@ -30,7 +30,7 @@ namespace HealthTools.Tests
 
         void Tap(string name)
         {
-            ((UIElement)Page.FindName(name)).SimulateTap();
+            Phone.Find(app, name).SimulateTap();
         }
 
         string Calculate(string tile, string sex, params (string Box, string Text)[] typed)
@@ -106,7 +106,7 @@ namespace HealthTools.Tests
         [Fact]
         public void MailFeedbackOpensComposer()
         {
-            Page.Tree().OfType<TextBlock>().Single(block => block.Text == "邮件反馈").SimulateTap();
+            Tap("邮件反馈");
             Assert.Contains("Mail: To feedback@mail.example, Subject 健康小工具", output.ToString());
         }
 
