@@ -53,7 +53,7 @@ namespace XamlGenerator
         static string TypeName(XName name)
         {
             string ns = name.NamespaceName.StartsWith("clr-namespace:")
-                ? name.NamespaceName.Substring(14).Split(';')[0]
+                ? name.NamespaceName.Substring("clr-namespace:".Length).Split(';')[0]
                 : "System.Windows.Controls";
             return ns + "." + name.LocalName;
         }
