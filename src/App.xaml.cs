@@ -79,8 +79,7 @@ namespace HealthTools
         private void Application_UnhandledException(object sender, ApplicationUnhandledExceptionEventArgs e)
         {
             // Without a debugger nothing sets e.Handled, so the runtime ends the app after any
-            // unhandled exception, including a FormatException from the calculators' number
-            // parsing.
+            // unhandled exception.
             if (Debugger.IsAttached)
             {
                 // 未处理的异常。

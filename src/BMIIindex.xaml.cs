@@ -63,13 +63,13 @@ namespace HealthTools
 
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
-            if (txtHeight.Text == ""||txtWeight.Text == "")
+            if (txtHeight.Text == ""||txtWeight.Text == ""||!double.TryParse(txtHeight.Text, out height)||!double.TryParse(txtWeight.Text, out weight))
             {
                 MessageBox.Show("请输入您的身高体重好吗？");
                 return;
             }
             // Height must be strictly between 40 and 300 cm and weight strictly between 10 and 250
-            // kg. Text that is not a number throws here, before any range check.
+            // kg. Text that is not a number was refused above, as an empty field is.
             if (Convert.ToDouble(txtHeight.Text) <=40||Convert.ToDouble(txtHeight.Text)>=300||Convert.ToDouble(txtWeight.Text)<=10||Convert.ToDouble(txtWeight.Text)>=250)
             {
                 MessageBox.Show("想玩啊~才不跟你玩呢，我没见过这样的人！哼~");

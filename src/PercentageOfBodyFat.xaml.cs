@@ -115,7 +115,7 @@ namespace HealthTools
 
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
-            if (txtWeight.Text == "" || txtWaistline.Text == "")
+            if (txtWeight.Text == "" || txtWaistline.Text == "" || !double.TryParse(txtWeight.Text, out weight) || !double.TryParse(txtWaistline.Text, out waistline))
             {
                 MessageBox.Show("您没输信息，我怎么计算呢？\n这样您就不会知道这脂肪率啦！");
                 return;

@@ -27,7 +27,7 @@ namespace HealthTools
         /// <param name="e"></param>
         private void btnOk_Click(object sender, RoutedEventArgs e)
         {
-            if (txtHeight.Text == "")
+            if (txtHeight.Text == "" || !double.TryParse(txtHeight.Text, out height))
             {
                 msg = "哇~您还没输入体重哦！";
                 MessageBox.Show(msg);

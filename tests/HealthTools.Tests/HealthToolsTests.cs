@@ -171,12 +171,15 @@ namespace HealthTools.Tests
         }
 
         [Theory]
-        [InlineData("BMI", "请输入您的身高体重好吗？")]
-        [InlineData("BodyFat", "您没输信息，我怎么计算呢？")]
-        [InlineData("StandarW", "哇~您还没输入体重哦！")]
-        public void EmptyFieldIsRefused(string tile, string message)
+        [InlineData("BMI", "", "请输入您的身高体重好吗？")]
+        [InlineData("BodyFat", "", "您没输信息，我怎么计算呢？")]
+        [InlineData("StandarW", "", "哇~您还没输入体重哦！")]
+        [InlineData("BMI", "abc", "请输入您的身高体重好吗？", "txtHeight", "txtWeight")]
+        [InlineData("BodyFat", "9o", "您没输信息，我怎么计算呢？", "txtWeight", "txtWaistline")]
+        [InlineData("StandarW", "1.7.0", "哇~您还没输入体重哦！", "txtHeight")]
+        public void EmptyFieldOrTextThatIsNoNumberIsRefused(string tile, string text, string message, params string[] boxes)
         {
-            Assert.Equal("", Calculate(tile, null));
+            Assert.Equal("", Calculate(tile, null, boxes.Select(box => (box, text)).ToArray()));
             Assert.Contains("MessageBox: " + message, output.ToString());
         }
 
@@ -196,12 +199,6 @@ namespace HealthTools.Tests
         {
             Assert.Equal("", BodyFat(null, "70", "90"));
             Assert.DoesNotContain("MessageBox", output.ToString());
-        }
-
-        [Fact]
-        public void TextThatIsNoNumberEndsTheApp()
-        {
-            Assert.Throws<FormatException>(() => Bmi("abc", "70"));
         }
     }
 }
