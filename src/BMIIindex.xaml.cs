@@ -85,7 +85,7 @@ namespace HealthTools
 
         void save()
         {
-            using (IsolatedStorageFile stuff = System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForApplication())
+            using (IsolatedStorageFile isoStore = System.IO.IsolatedStorage.IsolatedStorageFile.GetUserStoreForApplication())
             {
             }
         }

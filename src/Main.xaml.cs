@@ -66,9 +66,9 @@ namespace HealthTools
         {
             using (IsolatedStorageFile isoStore = IsolatedStorageFile.GetUserStoreForApplication())
             {
-                using (IsolatedStorageFileStream sw = isoStore.OpenFile("TextFile.txt", FileMode.Open, FileAccess.Read))
+                using (IsolatedStorageFileStream stream = isoStore.OpenFile("TextFile.txt", FileMode.Open, FileAccess.Read))
                 {
-                    StreamReader reader = new StreamReader(sw);
+                    StreamReader reader = new StreamReader(stream);
                     txtmsgs.Text = reader.ReadToEnd();
                 }
             }
@@ -83,14 +83,14 @@ namespace HealthTools
             string bookText = null;
 
             // Read in book from isostore 
-            BackgroundWorker READER = new BackgroundWorker();
-            READER.DoWork += (sender, e) =>
+            BackgroundWorker worker = new BackgroundWorker();
+            worker.DoWork += (sender, e) =>
             {
                 using (IsolatedStorageFile isoStore = IsolatedStorageFile.GetUserStoreForApplication())
                 {
-                    using (IsolatedStorageFileStream sw = isoStore.OpenFile("TextFile.txt", FileMode.Open, FileAccess.Read))
+                    using (IsolatedStorageFileStream stream = isoStore.OpenFile("TextFile.txt", FileMode.Open, FileAccess.Read))
                     {
-                        StreamReader reader = new StreamReader(sw);
+                        StreamReader reader = new StreamReader(stream);
                         bookText = reader.ReadToEnd();
                     }
                     // With a null callback the file is still read, and the text is dropped.
@@ -98,7 +98,7 @@ namespace HealthTools
                         callback(bookText);
                 }
             };
-            READER.RunWorkerAsync();
+            worker.RunWorkerAsync();
         }
         /// <summary>
         /// 邮件反馈

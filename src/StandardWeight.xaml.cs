@@ -34,7 +34,7 @@ namespace HealthTools
                 return;
             }
             height = Convert.ToDouble(txtHeight.Text);
-            weight = standsrd(height);
+            weight = standard(height);
             if (!(bool)rBtn_man.IsChecked && !(bool)rBtn_women.IsChecked)
                 return;
             // The normal range is ±10% of the standard weight and the outer bands are ±20%. For a
@@ -50,7 +50,7 @@ namespace HealthTools
         /// </summary>
         /// <param name="height">身高</param>
         /// <returns></returns>
-        private double standsrd(double height)
+        private double standard(double height)
         {
             // rst is a field. With no sex chosen, this shows a message and returns whatever the
             // previous call left, and the caller shows no figures.
