@@ -79,7 +79,7 @@ namespace HealthTools
             weight = Convert.ToDouble(txtWeight.Text);
             // Centimetres become metres squared: 175 cm and 70 kg give 70 / (1.75 * 1.75), which
             // is 22.86.
-            bmi =Convert.ToDouble(weight / (height / 100 * height / 100));
+            bmi =weight / (height / 100 * height / 100);
             txtbMsg.Text = "您的BMI指数为：\t" +bmi.ToString("N", CultureInfo.InvariantCulture) + "\n" +bodyMassIndex(bmi) + "\n";
         }
 

@@ -39,8 +39,7 @@ namespace HealthTools
         {
           // Worked example for a man: weight 70, waist 90 gives (66.6 - (5.74 + 44.74)) / 70 *
           // 100, which is 23.03.
-          double rst=(Waistline * 0.74 - (Weight * 0.082 + sex)) / Weight * 100;
-          return rst;
+          return (Waistline * 0.74 - (Weight * 0.082 + sex)) / Weight * 100;
         }
         /// <summary>
         /// 显示结果

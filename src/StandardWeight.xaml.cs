@@ -43,7 +43,7 @@ namespace HealthTools
             double more = weight * 0.1, less = weight * 0.2;
             string normal = string.Format("哈哈~_~ \n  您的标准体重就是:\n\t{0}kg\n合理范围：{1}—{2}kg\n",weight, weight-more, weight + more);
             string danger = string.Format("如果你的体重大于{0}kg,就是意味着你太胖了，立马减肥咯~\n如果你的体重在{1}kg和{2}kg之间，那也就是说你体重过重了，注意点饮食。\n体重不能过重，也可不能过轻啊！如果你体重在{3}kg和{4}kg之间，说明体重过轻了。要是小于{5}kg,实在太瘦啦~\n", weight + less, weight + more, weight + less, weight - less, weight-more, weight-less);
-            txtbMsg.Text = normal.ToString() + danger.ToString()+"\n\n";
+            txtbMsg.Text = normal + danger+"\n\n";
         }
         /// <summary>
         /// 计算身高体重的方法
